@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Diagnostics;
+using System.Windows;
+
+namespace Zalbera.Key_Cloning_Pro.Debug
+{   
+    public static partial class IDTrace
+    {
+        #region TraceFile
+        public static StreamWriter TraceFile { get { return sTraceFile; } }
+        #endregion
+
+        #region NetworkDebugTrace
+        public static bool OutputNetWindow { get; set; }
+        #endregion
+
+        #region Enabled
+        public static bool Enabled { get; set; }
+        #endregion
+
+        #region TraceFileEnabled
+        public static bool TraceFileEnabled { get; set; }
+        #endregion
+
+        #region OutputTextBox
+        public static bool OutputTextBox { get; set; }
+        #endregion
+
+        #region WinForm
+        public static bool WinForm { get { return sWinForm; } }
+        #endregion
+
+        #region Public interface
+
+        public static void SetTraceFile(string TracePath)
+        {
+            var bEnabled = false;
+
+            if (sEnabled)
+            {
+                sEnabled = false;
+                bEnabled = true;
+            }
+
+            var sPath = TracePath;
+            var sFileName = "/IDTrace-";
+            var sExtensionFile = ".log";
+
+            var bIsInt = false;
+            var i = 0;
+            string sComplete = null;
+
+            while (bIsInt == false)
+            {
+                if (!File.Exists(sPath + sFileName + i + sExtensionFile))
+                {
+                    var z = new FileStream(sPath + sFileName + i + sExtensionFile, FileMode.Append);
+
+                    z.Close();
+                    z.Dispose();
+
+                    sComplete = sPath + sFileName + i + sExtensionFile;
+                    bIsInt = true;
+                }
+                else
+                    i = i + 1;
+            }
+                        
+            sTraceFile = new StreamWriter(sComplete, true);
+
+            if (bEnabled)
+            {
+                sTraceFile.WriteLine("-----------------------------------");
+                sTraceFile.WriteLine(Assembly.GetEntryAssembly().GetName().Name + " session started at " + DateTime.Now);
+                sTraceFile.WriteLine("-----------------------------------");
+                sEnabled = true;
+            }
+        }
+
+        public static void WriteLine(string text)
+        {
+            var s = "[Zalbera.Key_Cloning_Pro] " + DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss:fff") + " " + text;
+
+            // Write the output to file
+            if (sTraceFile != null && sTraceFileEnabled) sTraceFile.WriteLine(s);
+
+#if OUTPUT_DEBUG
+            Console.WriteLine(s);
+#endif
+        }
+
+        public static void Print(string format, params object[] obj)
+        {
+            IDTrace.WriteLine(string.Format(format, obj));
+        }
+
+        public static void Release()
+        {
+            if (sTraceFile != null) sTraceFile.Close();
+            if (sWinForm) sWinForm = false;
+        }
+
+        #endregion
+    }
+}
