@@ -41,6 +41,12 @@ namespace Zalbera.Key_Cloning_Pro
     public partial class MainWindow : Window
     {
         public SearchDataC sData = new SearchDataC();
+
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+
         public void RefreshTable(bool reloadData)
         {
             if (reloadData)

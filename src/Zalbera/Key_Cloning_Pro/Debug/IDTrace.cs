@@ -9,6 +9,11 @@ namespace Zalbera.Key_Cloning_Pro.Debug
 {   
     public static partial class IDTrace
     {
+        private static StreamWriter sTraceFile;
+        private static bool sWinForm;
+        private static bool sEnabled;
+        private static bool sTraceFileEnabled;
+
         #region TraceFile
         public static StreamWriter TraceFile { get { return sTraceFile; } }
         #endregion
@@ -18,11 +23,11 @@ namespace Zalbera.Key_Cloning_Pro.Debug
         #endregion
 
         #region Enabled
-        public static bool Enabled { get; set; }
+        public static bool Enabled { get { return sEnabled; } set { sEnabled = value; } }
         #endregion
 
         #region TraceFileEnabled
-        public static bool TraceFileEnabled { get; set; }
+        public static bool TraceFileEnabled { get { return sTraceFileEnabled; } set { sTraceFileEnabled = value; } }
         #endregion
 
         #region OutputTextBox
