@@ -1,5 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
@@ -16,6 +17,16 @@ namespace Key_Cloning_Pro
             // name comes from the loaded options.
             Global.InitGlobal();
             Options.InitOptions($@"{Global.ProgramDataPath}Options.xml");
+
+            // "Trace=true" in the options: enabled first, so that SetTraceFile writes the session header
+            if (Options.Opt_Trace)
+            {
+                IDTrace.Enabled = true;
+                IDTrace.TraceFileEnabled = true;
+                Directory.CreateDirectory(Global.ProgramDataPath);
+                IDTrace.SetTraceFile(Global.ProgramDataPath);
+            }
+
             dlnet.Initdlnet();
             SettingsWnd.ListLanguages();
 

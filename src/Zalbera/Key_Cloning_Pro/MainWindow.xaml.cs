@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using Key_Cloning_Pro;
 using System.Collections.ObjectModel;
 using System.Windows.Data;
+using System.ComponentModel;
 
 namespace Zalbera.Key_Cloning_Pro
 {
@@ -45,6 +46,32 @@ namespace Zalbera.Key_Cloning_Pro
         public MainWindow()
         {
             InitializeComponent();
+            Global.SetLanguageDictionary(this);
+
+            // size and position only once they have been saved
+            if (Options.WWidth > 0)
+            {
+                Top = Options.WTop;
+                Left = Options.WLeft;
+                Height = Options.WHeight;
+                Width = Options.WWidth;
+            }
+
+            if (Options.Maximized)
+                WindowState = WindowState.Maximized;
+
+            RefreshTable(true);
+        }
+
+        private void Window_Closing(object sender, CancelEventArgs e)
+        {
+            Options.WTop = RestoreBounds.Top;
+            Options.WLeft = RestoreBounds.Left;
+            Options.WHeight = RestoreBounds.Height;
+            Options.WWidth = RestoreBounds.Width;
+            Options.Maximized = WindowState == WindowState.Maximized;
+
+            Options.WriteOptionsFile();
         }
 
         public void RefreshTable(bool reloadData)
