@@ -1,4 +1,5 @@
 using System.Windows;
+using System.Reflection;
 using Zalbera.Key_Cloning_Pro;
 
 namespace Zalbera.Key_Cloning_Pro
@@ -8,5 +9,14 @@ namespace Zalbera.Key_Cloning_Pro
     /// </summary>
     public partial class InfoWnd : Window
     {
+        public InfoWnd()
+        {
+            InitializeComponent();
+            Global.SetLanguageDictionary(this);
+
+            var name = Assembly.GetExecutingAssembly().GetName();
+            NameText.Text = name.Name;
+            VersionText.Text = $"Version {name.Version}";
+        }
     }
 }

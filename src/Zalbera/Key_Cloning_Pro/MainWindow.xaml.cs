@@ -74,6 +74,16 @@ namespace Zalbera.Key_Cloning_Pro
             Options.WriteOptionsFile();
         }
 
+        private void Settings_Click(object sender, RoutedEventArgs e)
+        {
+            new SettingsWnd { Owner = this }.ShowDialog();
+        }
+
+        private void Info_Click(object sender, RoutedEventArgs e)
+        {
+            new InfoWnd { Owner = this }.ShowDialog();
+        }
+
         public void RefreshTable(bool reloadData)
         {
             if (reloadData)
