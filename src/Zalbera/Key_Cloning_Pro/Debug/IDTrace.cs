@@ -87,7 +87,7 @@ namespace Zalbera.Key_Cloning_Pro.Debug
 
         public static void WriteLine(string text)
         {
-            var s = "[Zalbera.Key_Cloning_Pro] " + DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss:fff") + " " + text;
+            var s = "[Zalbera.Key_Cloning_Pro] " + DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss:fff") + " " + text;
 
             // Write the output to file
             if (sTraceFile != null && sTraceFileEnabled) sTraceFile.WriteLine(s);
