@@ -8,7 +8,7 @@ namespace Zalbera.Key_Cloning_Pro
     public static class Options
     {
         public static string Language = "eng";
-        public static string ProgramDataPath;
+        public static string OptionsFilePath;
 
         public static double WTop;
         public static double WLeft;
@@ -21,7 +21,7 @@ namespace Zalbera.Key_Cloning_Pro
 
         public static void InitOptions(string ConfigPath)
         {
-            ProgramDataPath = ConfigPath;
+            OptionsFilePath = ConfigPath;
 
             ReadOptionsFile();
         }
@@ -35,26 +35,24 @@ namespace Zalbera.Key_Cloning_Pro
             bool rc = true;
             try
             {
-                if (File.Exists(ProgramDataPath))
+                if (File.Exists(OptionsFilePath))
                 {
-                    var task = File.ReadAllText(ProgramDataPath);
+                    var text = File.ReadAllText(OptionsFilePath);
 
                     // Splitting on both '\r' and '\n' leaves empty entries for CRLF files. These,
                     // and "[Settings]", match no case and are skipped.
-                    var profile = task.Split('\r', '\n');
+                    var profile = text.Split('\r', '\n');
 
                     for (var i = 0; i <= profile.Length - 1; i++)
                     {
-                        var j = i;
-
                         // Only the text before the first '=' is the key, and only the text between
                         // the first and second '=' is the value. A value containing '=' is cut
                         // short.
-                        switch (profile[j].Split('=')[0])
+                        switch (profile[i].Split('=')[0])
                         {
                             case "Language":
                                 {
-                                    Language = profile[j].Split('=')[1];
+                                    Language = profile[i].Split('=')[1];
                                     break;
                                 }
 
@@ -63,25 +61,25 @@ namespace Zalbera.Key_Cloning_Pro
                                     // double.Parse uses the current culture, as does the writer,
                                     // so a file moved between cultures with a different decimal
                                     // separator can fail to load.
-                                    WTop = double.Parse(profile[j].Split('=')[1]);
+                                    WTop = double.Parse(profile[i].Split('=')[1]);
                                     break;
                                 }
 
                             case "WLeft":
                                 {
-                                    WLeft = double.Parse(profile[j].Split('=')[1]);
+                                    WLeft = double.Parse(profile[i].Split('=')[1]);
                                     break;
                                 }
 
                             case "WHeight":
                                 {
-                                    WHeight = double.Parse(profile[j].Split('=')[1]);
+                                    WHeight = double.Parse(profile[i].Split('=')[1]);
                                     break;
                                 }
 
                             case "WWidth":
                                 {
-                                    WWidth = double.Parse(profile[j].Split('=')[1]);
+                                    WWidth = double.Parse(profile[i].Split('=')[1]);
                                     break;
                                 }
 
@@ -89,25 +87,25 @@ namespace Zalbera.Key_Cloning_Pro
                                 {
                                     // bool.Parse ignores case, so both "true" and "True" are
                                     // accepted.
-                                    Maximized = bool.Parse(profile[j].Split('=')[1]);
+                                    Maximized = bool.Parse(profile[i].Split('=')[1]);
                                     break;
                                 }
 
                             case "sInterface":
                                 {
-                                    sInterface = profile[j].Split('=')[1];
+                                    sInterface = profile[i].Split('=')[1];
                                     break;
                                 }
 
                             case "BroadcastGlobal":
                                 {
-                                    BroadcastGlobal = bool.Parse(profile[j].Split('=')[1]);
+                                    BroadcastGlobal = bool.Parse(profile[i].Split('=')[1]);
                                     break;
                                 }
 
                             case "Trace":
                                 {
-                                    Opt_Trace = bool.Parse(profile[j].Split('=')[1]);
+                                    Opt_Trace = bool.Parse(profile[i].Split('=')[1]);
                                     break;
                                 }
                         }
@@ -131,32 +129,32 @@ namespace Zalbera.Key_Cloning_Pro
             bool rc = true;
             try
             {
-                var task = File.CreateText(ProgramDataPath);
+                var writer = File.CreateText(OptionsFilePath);
 
-                task.WriteLine("[Settings]");
-                task.WriteLine($"Language={Language}");
-                task.WriteLine($"WTop={WTop}");
-                task.WriteLine($"WLeft={WLeft}");
-                task.WriteLine($"WHeight={WHeight}");
-                task.WriteLine($"WWidth={WWidth}");
+                writer.WriteLine("[Settings]");
+                writer.WriteLine($"Language={Language}");
+                writer.WriteLine($"WTop={WTop}");
+                writer.WriteLine($"WLeft={WLeft}");
+                writer.WriteLine($"WHeight={WHeight}");
+                writer.WriteLine($"WWidth={WWidth}");
 
                 if (Maximized)
-                    task.WriteLine("Maximized=true");
+                    writer.WriteLine("Maximized=true");
                 else
-                    task.WriteLine("Maximized=false");
+                    writer.WriteLine("Maximized=false");
 
                 // Written in lowercase to match the other boolean lines. Reading back accepts any
                 // case.
-                task.WriteLine($"BroadcastGlobal={$"{BroadcastGlobal}".ToLower()}");
+                writer.WriteLine($"BroadcastGlobal={$"{BroadcastGlobal}".ToLower()}");
 
                 if (Opt_Trace)
-                    task.WriteLine("Trace=true");
+                    writer.WriteLine("Trace=true");
                 else
-                    task.WriteLine("Trace=false");
+                    writer.WriteLine("Trace=false");
 
-                task.WriteLine($"sInterface={sInterface}");
+                writer.WriteLine($"sInterface={sInterface}");
 
-                task.Close();
+                writer.Close();
             }
             catch(Exception ex)
             {
