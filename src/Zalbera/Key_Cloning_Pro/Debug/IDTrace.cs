@@ -50,25 +50,24 @@ namespace Zalbera.Key_Cloning_Pro.Debug
                 bEnabled = true;
             }
 
-            var sPath = TracePath;
             var sFileName = "/IDTrace-";
             var sExtensionFile = ".log";
 
-            var bIsInt = false;
+            var bFound = false;
             var i = 0;
             string sComplete = null;
 
-            while (bIsInt == false)
+            while (bFound == false)
             {
-                if (!File.Exists(sPath + sFileName + i + sExtensionFile))
+                if (!File.Exists(TracePath + sFileName + i + sExtensionFile))
                 {
-                    var z = new FileStream(sPath + sFileName + i + sExtensionFile, FileMode.Append);
+                    var fs = new FileStream(TracePath + sFileName + i + sExtensionFile, FileMode.Append);
 
-                    z.Close();
-                    z.Dispose();
+                    fs.Close();
+                    fs.Dispose();
 
-                    sComplete = sPath + sFileName + i + sExtensionFile;
-                    bIsInt = true;
+                    sComplete = TracePath + sFileName + i + sExtensionFile;
+                    bFound = true;
                 }
                 else
                     i = i + 1;
