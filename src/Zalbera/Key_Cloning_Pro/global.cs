@@ -34,12 +34,10 @@ namespace Zalbera.Key_Cloning_Pro
                 langVal[":#siglaLinguaX"] = "eng";
             }
 
-            foreach (var ress in res)
+            foreach (System.Collections.DictionaryEntry entry in res)
             {
-                var rr = ress as System.Collections.DictionaryEntry?;
-
-                // add diactionary languages-words
-                langVal[rr.Value.Key.ToString()] = rr.Value.Value.ToString();
+                // add dictionary languages-words
+                langVal[entry.Key.ToString()] = entry.Value.ToString();
             }
         }
 
